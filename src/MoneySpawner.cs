@@ -40,9 +40,13 @@ public class moneySpawner : MonoBehaviour
         if (!(((float)currentTimer) >= 0))
         {
             goldRandom = UnityEngine.Random.value;
-            // slowMoRandom is rolled but no branch here reads it, so slowMoObject is never spawned
-            // by this method.
             slowMoRandom = UnityEngine.Random.value;
+            // A slow-motion pickup comes beside the credit when its own roll exceeds slowMoThreshold.
+            if (!(((float)slowMoRandom) <= slowMoThreshold))
+            {
+                Vector2 position = UnityEngine.Random.insideUnitCircle * placementRadius;
+                object slowMo = UnityEngine.Object.Instantiate(slowMoObject, new Vector3(((float)((Component)this).transform.position.x) + position.x, ((float)((Component)this).transform.position.y), ((float)((Component)this).transform.position.z) + position.y), ((Component)this).transform.rotation);
+            }
             // Gold is chosen only when the roll exceeds goldThreshold; at 0.9 that is about one
             // spawn in ten.
             if (!(((float)goldRandom) <= goldThreshold))

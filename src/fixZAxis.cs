@@ -1,5 +1,5 @@
 /*
- * Sets the object's Y coordinate, not Z, to fixHeight every frame and leaves X and Z unchanged.
+ * Pins the object's Z coordinate to fixHeight every frame and leaves X and Y free to move.
  */
 using System;
 
@@ -11,7 +11,7 @@ public class fixZAxis : UnityEngine.MonoBehaviour {
 
 	public virtual void Update() {
 		UnityEngine.Vector3 position = transform.position;
-		position.y = fixHeight;
+		position.z = fixHeight;
 		transform.position = position;
 	}
 

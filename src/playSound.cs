@@ -10,9 +10,9 @@ using Array = System.Array;
 public class playSound : MonoBehaviour
 {
     /// <summary>
-    /// Restarts the clip every frame, so it never plays past the first frame.
+    /// Plays the clip once, when the object starts.
     /// </summary>
-    public virtual void Update()
+    public virtual void Start()
     {
         ((Component)this).audio.Play();
     }

@@ -31,6 +31,7 @@ public class scoreHandler : MonoBehaviour
     public static int playerWeaponTypeLevel;
     public static int saveData;
     public int currentLevelNumber;
+    public int currentLevelComplete;
     public scoreHandler()
     {
         currentLevelNumber = 1;
