@@ -43,10 +43,7 @@ namespace UnityEngine {
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			List<MonoBehaviour> behaviours = Behaviours();
-			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started)) {
-				behaviour.started = true;
-				Call(behaviour, "Start", null);
-			}
+			StartPending(behaviours);
 			foreach (MonoBehaviour behaviour in behaviours) {
 				Call(behaviour, "Update", null);
 			}
@@ -71,11 +68,13 @@ namespace UnityEngine {
 			}
 		}
 
-		// a and b collide at that relative speed; each gets OnCollisionEnter.
+		// a and b collide at that relative speed; each gets OnCollisionEnter. As in Unity, contacts
+		// come after Start.
 		public static void Hit(GameObject a, GameObject b, float speed) {
 			if (!a.GetComponent<Collider>() || !b.GetComponent<Collider>()) {
 				throw new ArgumentException((a.GetComponent<Collider>() ? b : a).name + " has no collider");
 			}
+			StartPending(Behaviours());
 			a.SendMessage("OnCollisionEnter", new Collision { gameObject = b, relativeVelocity = new Vector3(0, 0, speed) }, SendMessageOptions.DontRequireReceiver);
 			b.SendMessage("OnCollisionEnter", new Collision { gameObject = a, relativeVelocity = new Vector3(0, 0, -speed) }, SendMessageOptions.DontRequireReceiver);
 		}
@@ -86,6 +85,7 @@ namespace UnityEngine {
 			if (!trigger) {
 				throw new ArgumentException(b.name + " has no collider");
 			}
+			StartPending(Behaviours());
 			a.SendMessage("OnTriggerEnter", trigger, SendMessageOptions.DontRequireReceiver);
 		}
 
@@ -116,7 +116,7 @@ namespace UnityEngine {
 			try {
 				found.Invoke(behaviour, found.GetParameters().Length == 1 ? new[] { value } : null);
 			} catch (TargetInvocationException e) {
-				Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " in " + behaviour.GetType().Name + "." + method);
+				Console.WriteLine("error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message + " in " + behaviour.GetType().Name + "." + method);
 			}
 			return true;
 		}
@@ -197,6 +197,13 @@ namespace UnityEngine {
 			} else {
 				obj.destroyed = true;
 				((Component)obj).gameObject.components.Remove((Component)obj);
+			}
+		}
+
+		static void StartPending(List<MonoBehaviour> behaviours) {
+			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started)) {
+				behaviour.started = true;
+				Call(behaviour, "Start", null);
 			}
 		}
 
