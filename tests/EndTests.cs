@@ -2,6 +2,15 @@ using UnityEngine;
 using Xunit;
 
 public class EndTests : GameTest {
+	static void SaveStats() {
+		PlayerPrefs.SetInt("statPlayerTotalMoneyCollected", 4200);
+		PlayerPrefs.SetInt("statBestTimeAlive", 61);
+		PlayerPrefs.SetInt("statTotalSecondsPlaying", 300);
+		PlayerPrefs.SetInt("statBulletsFired", 250);
+		PlayerPrefs.SetInt("statAsteroidsFaced", 11);
+		PlayerPrefs.SetInt("playerAttemptsTaken", 3);
+	}
+
 	[Fact]
 	public void Winning_BringsOnePortalNearTheOriginAndItsHitLoadsTheWinScreen() {
 		Save();
@@ -38,12 +47,7 @@ public class EndTests : GameTest {
 
 	[Fact]
 	public void FinalStats_EachShowsItsSavedFigure() {
-		PlayerPrefs.SetInt("statPlayerTotalMoneyCollected", 4200);
-		PlayerPrefs.SetInt("statBestTimeAlive", 61);
-		PlayerPrefs.SetInt("statTotalSecondsPlaying", 300);
-		PlayerPrefs.SetInt("statBulletsFired", 250);
-		PlayerPrefs.SetInt("statAsteroidsFaced", 11);
-		PlayerPrefs.SetInt("playerAttemptsTaken", 3);
+		SaveStats();
 		Load("winScreen");
 		Run("frames 1");
 		Assert.Equal("4200", Get<TextMesh>("creditsCollected").text);
@@ -57,12 +61,7 @@ public class EndTests : GameTest {
 	[Fact]
 	public void StatisticsSubmission_SendsTheSavedFiguresThenWipesTheSave() {
 		Save();
-		PlayerPrefs.SetInt("statPlayerTotalMoneyCollected", 4200);
-		PlayerPrefs.SetInt("statBestTimeAlive", 61);
-		PlayerPrefs.SetInt("statTotalSecondsPlaying", 300);
-		PlayerPrefs.SetInt("statBulletsFired", 250);
-		PlayerPrefs.SetInt("statAsteroidsFaced", 11);
-		PlayerPrefs.SetInt("playerAttemptsTaken", 3);
+		SaveStats();
 		Load("winScreen");
 		Assert.Contains("page: kongregate.stats.submit(MoneyCollected, 4200)\n" +
 			"page: kongregate.stats.submit(LongestTimeAlive, 61)\n" +

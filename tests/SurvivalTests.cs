@@ -3,6 +3,19 @@ using UnityEngine;
 using Xunit;
 
 public class SurvivalTests : GameTest {
+	// One credit and one slow-motion pickup, away from the Player.
+	moneySpawner SpawnPickups() {
+		Save();
+		Load("survival");
+		moneySpawner spawner = Get<moneySpawner>("moneySpawner");
+		spawner.transform.position = new Vector3(50, 0, 50);
+		spawner.goldThreshold = 2;
+		spawner.slowMoThreshold = -1;
+		spawner.currentTimer = -1;
+		Run("frames 1");
+		return spawner;
+	}
+
 	[Fact]
 	public void Flight_SavedStatsReachTheShipWhichFliesAndTurnsWithTheCameraAbove() {
 		Save();
@@ -83,14 +96,7 @@ public class SurvivalTests : GameTest {
 
 	[Fact]
 	public void Pickups_AreSpawnedAndThePlayerCollectsCreditsAndSlowMotion() {
-		Save();
-		Load("survival");
-		moneySpawner spawner = Get<moneySpawner>("moneySpawner");
-		spawner.transform.position = new Vector3(50, 0, 50);
-		spawner.goldThreshold = 2;
-		spawner.slowMoThreshold = -1;
-		spawner.currentTimer = -1;
-		Run("frames 1");
+		moneySpawner spawner = SpawnPickups();
 		spawner.currentTimer = 1000;
 		Assert.InRange(Vector3.Distance(Find("credit(Clone)").transform.position, spawner.transform.position), 0, 15);
 		GameObject slow = Find("slowMotion(Clone)");
@@ -109,14 +115,7 @@ public class SurvivalTests : GameTest {
 
 	[Fact]
 	public void Pickups_CountOnlyThePlayerAndSlowMotionDoesNotStack() {
-		Save();
-		Load("survival");
-		moneySpawner spawner = Get<moneySpawner>("moneySpawner");
-		spawner.transform.position = new Vector3(50, 0, 50);
-		spawner.goldThreshold = 2;
-		spawner.slowMoThreshold = -1;
-		spawner.currentTimer = -1;
-		Run("frames 1");
+		moneySpawner spawner = SpawnPickups();
 		spawner.currentTimer = -1;
 		Run("frames 1");
 		spawner.currentTimer = 1000;
