@@ -26,8 +26,9 @@ public class EffectsTests : GameTest {
 	[Fact]
 	public void SceneEffects_LoadingScreenClosesAndClicksGoOnContact() {
 		Load("controls");
+		Seconds(0.9f);
 		Assert.Single(All("loadingScreen"));
-		Seconds(1);
+		Seconds(0.2f);
 		Assert.Empty(All("loadingScreen"));
 		Run("axis Fire1 1", "frames 1", "hit continue click(Clone) 1", "frames 1");
 		Assert.Empty(All("click(Clone)"));

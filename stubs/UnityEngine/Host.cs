@@ -98,6 +98,7 @@ namespace UnityEngine {
 			axes.Clear();
 			mousePosition = new Vector3();
 			pendingLevel = null;
+			Time.time = 0;
 			Time.timeScale = 1;
 			PlayerPrefs.DeleteAll();
 		}
