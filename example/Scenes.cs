@@ -23,10 +23,7 @@ public static class Scenes {
 		page.AddComponent<totalTimePlayed>();
 		Solid("newGame", -5, 0).AddComponent<mainMenuNewGame>();
 		Solid("loadGame", 5, 0).AddComponent<mainMenuLoadGame>();
-		GameObject missile = Body("missile");
-		missile.AddComponent<destroyOnCollide>();
-		missile.AddComponent<destroyOnTimer>().seconds = 5;
-		Host.MakePrefab(missile);
+		GameObject missile = Shot("missile", 5);
 		GameObject target = Solid("menuAsteroid", 0, 10);
 		target.AddComponent<menuAsteroid>();
 		target.AddComponent<rotateByVector>().rotationPerSec = new Vector3(10, 20, 0);
@@ -93,10 +90,7 @@ public static class Scenes {
 		explosion.AddComponent<playSound>();
 		explosion.AddComponent<shipDead>();
 		Host.MakePrefab(explosion);
-		GameObject bullet = Body("bullet");
-		bullet.AddComponent<destroyOnCollide>();
-		bullet.AddComponent<destroyOnTimer>().seconds = 3;
-		Host.MakePrefab(bullet);
+		GameObject bullet = Shot("bullet", 3);
 		GameObject exhaust = Make("exhaust", 0, 0, 0);
 		exhaust.AddComponent<destroyOnTimer>().seconds = 0.5f;
 		Host.MakePrefab(exhaust);
@@ -237,13 +231,18 @@ public static class Scenes {
 
 	// A click spawns a click object on the ground under the mouse, to hit the buttons with.
 	static GameObject Cursor() {
-		GameObject click = Body("click");
-		click.AddComponent<destroyOnCollide>();
-		click.AddComponent<destroyOnTimer>().seconds = 2;
-		Host.MakePrefab(click);
 		GameObject cursor = Make("cursor", 0, 0, 0);
-		cursor.AddComponent<upgradesRaycast>().raycastHitObject = click.transform;
+		cursor.AddComponent<upgradesRaycast>().raycastHitObject = Shot("click", 2).transform;
 		return cursor;
+	}
+
+	// A prefab that goes on its first contact, or after its seconds.
+	static GameObject Shot(string name, float seconds) {
+		GameObject shot = Body(name);
+		shot.AddComponent<destroyOnCollide>();
+		shot.AddComponent<destroyOnTimer>().seconds = seconds;
+		Host.MakePrefab(shot);
+		return shot;
 	}
 
 	static void Stat<T>(string name, float z) where T : MonoBehaviour, new() {
