@@ -16,7 +16,8 @@ public class statisticsSubmission : UnityEngine.MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each frame reads the keys afresh; GetInt yields 0 for a key that is absent.
+	/// On its first frame reads the keys and reports them, then turns itself off; GetInt yields 0 for
+	/// a key that is absent.
 	/// </summary>
 	public virtual void Update() {
 		moneyCollected = UnityEngine.PlayerPrefs.GetInt("statPlayerTotalMoneyCollected");
@@ -59,6 +60,7 @@ public class statisticsSubmission : UnityEngine.MonoBehaviour {
 		// Clears every saved key, including saveExists, so the menu's load option no longer finds
 		// a save.
 		UnityEngine.PlayerPrefs.DeleteAll();
+		enabled = false;
 	}
 
 	public virtual void Main() {

@@ -70,6 +70,8 @@ public class EndTests : GameTest {
 			"page: kongregate.stats.submit(AsteroidsFaced, 11)\n" +
 			"page: kongregate.stats.submit(Attempts, 3)\n" +
 			"page: kongregate.stats.submit(GameComplete, 1)\n", Output);
+		Run("frames 2");
+		Assert.Single(Output.Split('\n'), line => line.Contains("GameComplete"));
 		Assert.False(PlayerPrefs.HasKey("saveExists"));
 		Assert.False(PlayerPrefs.HasKey("playerMoney"));
 	}

@@ -1,8 +1,8 @@
 /*
  * Stand-in for the Unity engine (not Unity's code): the engine's own loop, driven by the host
  * program. An object that comes alive gets Awake, then Main, on each behaviour; Start comes before
- * its first Update. Each frame runs Update on every live behaviour, moves the bodies, then carries
- * out the destroys that are due and a pending level load.
+ * its first Update. Each frame runs Update on every live, enabled behaviour, moves the bodies, then
+ * carries out the destroys that are due and a pending level load.
  */
 using System;
 using System.Collections.Generic;
@@ -209,7 +209,7 @@ namespace UnityEngine {
 		}
 
 		static List<MonoBehaviour> Behaviours() {
-			return objects.SelectMany(go => go.GetComponents<MonoBehaviour>()).ToList();
+			return objects.SelectMany(go => go.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
 		}
 
 		static IEnumerable<GameObject> Tree(GameObject go) {

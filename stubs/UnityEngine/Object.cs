@@ -138,6 +138,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
+		public bool enabled { get; set; } = true;
 		internal bool started;
 	}
 
