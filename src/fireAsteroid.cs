@@ -14,6 +14,9 @@ public class fireAsteroid : UnityEngine.MonoBehaviour {
 	private float currentTimer;
 	public fireAsteroid () {
 		fired = 1;
+	}
+
+	public virtual void Start() {
 		currentTimer = timer;
 	}
 

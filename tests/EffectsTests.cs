@@ -41,7 +41,8 @@ public class EffectsTests : GameTest {
 		Get<moneySpawner>("moneySpawner").goldThreshold = 2;
 		Get<moneySpawner>("moneySpawner").currentTimer = -1;
 		Get<asteroidSpawner>("asteroidSpawner").currentTimer = -1;
-		Run("frames 2", "hit trailAsteroid(Clone) endPortal 60", "frames 1");
+		Seconds(5.1f);
+		Run("hit trailAsteroid(Clone) endPortal 60", "frames 1");
 		Quaternion turned = Find("credit(Clone)").transform.rotation;
 		Find("asteroid(Clone)").transform.position = new Vector3(20, 4, 0);
 		Seconds(1.1f);

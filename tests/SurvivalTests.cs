@@ -66,7 +66,7 @@ public class SurvivalTests : GameTest {
 	public void Asteroids_SpawnWithSizeAndPushThenLeaveTheirDropAndCountInPlay() {
 		Save();
 		Load("survival");
-		Seconds(5.6f);
+		Seconds(7.1f);
 		GameObject asteroid = Find("asteroid(Clone)");
 		Assert.InRange(asteroid.transform.localScale.x, 1, 4);
 		Assert.Equal(asteroid.transform.localScale.x, asteroid.transform.localScale.z);
@@ -86,7 +86,8 @@ public class SurvivalTests : GameTest {
 		Save();
 		Load("survival");
 		Get<moneySpawner>("moneySpawner").currentTimer = 1000;
-		Run("frames 2", "hit trailAsteroid(Clone) endPortal 50", "frames 1");
+		Seconds(5.1f);
+		Run("hit trailAsteroid(Clone) endPortal 50", "frames 1");
 		Assert.Empty(All("credit(Clone)"));
 		Vector3 at = Find("trailAsteroid(Clone)").transform.position;
 		Run("hit trailAsteroid(Clone) endPortal 1", "frames 1");
@@ -136,15 +137,15 @@ public class SurvivalTests : GameTest {
 	public void Damage_CostsAQuarterOfTheSpeedSmokesThenKillsAndCountsTheAttempt() {
 		Save();
 		Load("survival");
-		Seconds(1.1f);
+		Seconds(7.1f);
 		Run("hit Player rock(Clone) 8", "frames 1");
 		Assert.True(Get<ParticleEmitter>("Player").enabled);
 		Run("hit Player rock(Clone) 6", "frames 2");
 		Assert.Empty(All("Player"));
 		Assert.Single(All("explosion(Clone)"));
 		Assert.True(Get<cameraFade>("Main Camera").alpha > 0);
-		Assert.Equal(1, PlayerPrefs.GetInt("statTotalSecondsPlaying"));
-		Assert.Equal(1, PlayerPrefs.GetInt("statBestTimeAlive"));
+		Assert.Equal(7, PlayerPrefs.GetInt("statTotalSecondsPlaying"));
+		Assert.Equal(7, PlayerPrefs.GetInt("statBestTimeAlive"));
 		Seconds(2.4f);
 		Assert.Equal("survival", Scene);
 		Seconds(0.2f);
@@ -156,7 +157,7 @@ public class SurvivalTests : GameTest {
 	public void Damage_NoneAtSpeedTwoOrLessAndHealthExactlyZeroStillLives() {
 		Save();
 		Load("survival");
-		Run("frames 2");
+		Seconds(7.1f);
 		for (int i = 0; i < 10; i++) {
 			Run("hit Player rock(Clone) 2");
 		}
