@@ -21,17 +21,17 @@ public class continueButton : MonoBehaviour
     /// </summary>
     public virtual void OnCollisionEnter(Collision other)
     {
-        ((Component)UnityEngine.Camera.main).SendMessage("fadeOut");
+        UnityEngine.Camera.main.SendMessage("fadeOut");
         startTimer = 1;
     }
 
     public virtual void Update()
     {
-        if (((int)startTimer) == 1)
+        if (startTimer == 1)
         {
             timer -= UnityEngine.Time.deltaTime;
             // Loads once timer goes below zero, about 3 seconds after the hit, matching the fade.
-            if (!(((float)timer) >= 0))
+            if (timer < 0)
                 Application.LoadLevel("survival");
         }
     }

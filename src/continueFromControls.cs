@@ -21,17 +21,17 @@ public class continueFromControls : MonoBehaviour
     /// </summary>
     public virtual void OnCollisionEnter(Collision other)
     {
-        ((Component)UnityEngine.Camera.main).SendMessage("fadeOut");
+        UnityEngine.Camera.main.SendMessage("fadeOut");
         startTimer = 1;
     }
 
     public virtual void Update()
     {
-        if (((int)startTimer) == 1)
+        if (startTimer == 1)
         {
             timer -= UnityEngine.Time.deltaTime;
             // Goes to the upgrades scene about 3 seconds after the hit.
-            if (!(((float)timer) >= 0))
+            if (timer < 0)
                 Application.LoadLevel("upgrades");
         }
     }

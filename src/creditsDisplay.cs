@@ -18,6 +18,6 @@ public class creditsDisplay : MonoBehaviour
     {
         money = PlayerPrefs.GetInt("playerMoney");
         GUI.color = Color.green;
-        GUI.Label(rectLocation, RuntimeServices.op_Addition(string.Empty, (object)money));
+        GUI.Label(rectLocation, RuntimeServices.op_Addition(string.Empty, money));
     }
 }

@@ -16,6 +16,6 @@ public class itemPriceDisplay : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        GUI.Label(location, RuntimeServices.op_Addition(string.Empty, (object)currentPrice));
+        GUI.Label(location, RuntimeServices.op_Addition(string.Empty, currentPrice));
     }
 }

@@ -16,7 +16,7 @@ public class particleShooter : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (((float)Input.GetAxis("Vertical")) != 0)
-            UnityEngine.Object.Instantiate(particle, ((Component)this).transform.position, ((Component)this).transform.rotation);
+        if (Input.GetAxis("Vertical") != 0)
+            UnityEngine.Object.Instantiate(particle, transform.position, transform.rotation);
     }
 }

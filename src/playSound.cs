@@ -14,6 +14,6 @@ public class playSound : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ((Component)this).audio.Play();
+        audio.Play();
     }
 }

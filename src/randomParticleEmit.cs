@@ -26,15 +26,15 @@ public class randomParticleEmit : MonoBehaviour
     {
         if (readyToFire == 1)
         {
-            ((Component)this).particleEmitter.Emit();
-            currentRandomTime = ((float)initialTimer) + (UnityEngine.Random.value * ((float)randomAdded));
+            particleEmitter.Emit();
+            currentRandomTime = initialTimer + (UnityEngine.Random.value * randomAdded);
             readyToFire = 0;
         }
         // Not an else: the countdown begins in the same frame as the emit.
         if (readyToFire == 0)
         {
             currentRandomTime -= UnityEngine.Time.deltaTime;
-            if (!(((float)currentRandomTime) >= 0))
+            if (currentRandomTime < 0)
                 readyToFire = 1;
         }
     }

@@ -15,6 +15,6 @@ public class rotateByVector : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        ((Component)this).transform.Rotate(rotationPerSec * UnityEngine.Time.deltaTime);
+        transform.Rotate(rotationPerSec * UnityEngine.Time.deltaTime);
     }
 }

@@ -20,6 +20,6 @@ public class rotateObject : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        ((Component)this).transform.Rotate(Vector3.up * UnityEngine.Time.deltaTime * ((float)rotSpeed));
+        transform.Rotate(Vector3.up * UnityEngine.Time.deltaTime * rotSpeed);
     }
 }

@@ -2,7 +2,6 @@ using System;
 
 using Boo.Lang;
 using Boo.Lang.Runtime;
-using Base = System.Object;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = System.Array;
@@ -43,28 +42,24 @@ public class scoreHandler : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        playerMaxSpeed = ((float)PlayerPrefs.GetFloat("playerMaxSpeed"));
-        playerMaxLoading = ((float)PlayerPrefs.GetFloat("playerMaxLoading"));
-        playerMaxTurning = ((float)PlayerPrefs.GetFloat("playerMaxTurning"));
+        playerMaxSpeed = PlayerPrefs.GetFloat("playerMaxSpeed");
+        playerMaxLoading = PlayerPrefs.GetFloat("playerMaxLoading");
+        playerMaxTurning = PlayerPrefs.GetFloat("playerMaxTurning");
         // Health and weapon type are kept as floats in preferences and truncated to int here; 2.9
         // becomes 2.
         playerMaxHealth = checked((int)PlayerPrefs.GetFloat("playerMaxHealth"));
-        playerMaxMissileSpeed = ((float)PlayerPrefs.GetFloat("playerMaxMissileSpeed"));
+        playerMaxMissileSpeed = PlayerPrefs.GetFloat("playerMaxMissileSpeed");
         playerWeaponType = checked((int)PlayerPrefs.GetFloat("playerWeaponType"));
-        playerMoney = ((int)PlayerPrefs.GetInt("playerMoney"));
-        playerDaysTaken = ((int)PlayerPrefs.GetInt("playerDaysTaken"));
-        playerSpeedLevel = ((int)PlayerPrefs.GetInt("playerSpeedLevel"));
-        playerLoadingLevel = ((int)PlayerPrefs.GetInt("playerLoadingLevel"));
-        playerTurningLevel = ((int)PlayerPrefs.GetInt("playerTurningLevel"));
-        playerHealthLevel = ((int)PlayerPrefs.GetInt("playerHealthLevel"));
-        playerMissileSpeedLevel = ((int)PlayerPrefs.GetInt("playerMissileSpeedLevel"));
-        playerWeaponTypeLevel = ((int)PlayerPrefs.GetInt("playerWeaponTypeLevel"));
+        playerMoney = PlayerPrefs.GetInt("playerMoney");
+        playerDaysTaken = PlayerPrefs.GetInt("playerDaysTaken");
+        playerSpeedLevel = PlayerPrefs.GetInt("playerSpeedLevel");
+        playerLoadingLevel = PlayerPrefs.GetInt("playerLoadingLevel");
+        playerTurningLevel = PlayerPrefs.GetInt("playerTurningLevel");
+        playerHealthLevel = PlayerPrefs.GetInt("playerHealthLevel");
+        playerMissileSpeedLevel = PlayerPrefs.GetInt("playerMissileSpeedLevel");
+        playerWeaponTypeLevel = PlayerPrefs.GetInt("playerWeaponTypeLevel");
         // Clears any save request left over from an earlier scene before this one begins.
         saveData = 0;
-    }
-
-    static scoreHandler()
-    {
     }
 
     /// <summary>
@@ -78,9 +73,9 @@ public class scoreHandler : MonoBehaviour
             PlayerPrefs.SetFloat("playerMaxSpeed", playerMaxSpeed);
             PlayerPrefs.SetFloat("playerMaxLoading", playerMaxLoading);
             PlayerPrefs.SetFloat("playerMaxTurning", playerMaxTurning);
-            PlayerPrefs.SetFloat("playerMaxHealth", ((float)playerMaxHealth));
+            PlayerPrefs.SetFloat("playerMaxHealth", playerMaxHealth);
             PlayerPrefs.SetFloat("playerMaxMissileSpeed", playerMaxMissileSpeed);
-            PlayerPrefs.SetFloat("playerWeaponType", ((float)playerWeaponType));
+            PlayerPrefs.SetFloat("playerWeaponType", playerWeaponType);
             PlayerPrefs.SetInt("playerMoney", playerMoney);
             PlayerPrefs.SetInt("playerDaysTaken", playerDaysTaken);
             // Marks that a save has been made.

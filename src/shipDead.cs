@@ -22,11 +22,11 @@ public class shipDead : MonoBehaviour
     public virtual void Update()
     {
         waitAfterDeath -= UnityEngine.Time.deltaTime;
-        if (!(((float)waitAfterDeath) >= 0))
+        if (waitAfterDeath < 0)
         {
             // Runs on every frame after expiry until the load takes effect, so the count can rise
             // more than once.
-            PlayerPrefs.SetInt("playerAttemptsTaken", checked(((int)PlayerPrefs.GetInt("playerAttemptsTaken")) + 1));
+            PlayerPrefs.SetInt("playerAttemptsTaken", checked(PlayerPrefs.GetInt("playerAttemptsTaken") + 1));
             Application.LoadLevel("upgrades");
         }
     }

@@ -24,30 +24,30 @@ public class slowMotionPickup : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        float distance = ((float)Vector3.Distance(other.position, ((Component)this).transform.position));
-        if (!(((float)distance) >= 2))
-            UnityEngine.Object.Destroy(((Component)this).gameObject);
+        float distance = Vector3.Distance(other.position, transform.position);
+        if (distance < 2)
+            UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual void Start()
     {
-        float distance = ((float)Vector3.Distance(other.position, ((Component)this).transform.position));
-        if (!(((float)distance) >= 2))
-            UnityEngine.Object.Destroy(((Component)this).gameObject);
+        float distance = Vector3.Distance(other.position, transform.position);
+        if (distance < 2)
+            UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual void Update()
     {
-        // Counts unscaled by timeScale? No: deltaTime is scaled, so slowMoTime lasts longer in
-        // real seconds; at 0.5, 3 game seconds take 6 real ones.
-        if (((int)inSlowMotion) == 1)
+        // deltaTime is scaled by timeScale, so slowMoTime lasts longer in real seconds; at 0.5,
+        // 3 game seconds take 6 real ones.
+        if (inSlowMotion == 1)
         {
             timer -= UnityEngine.Time.deltaTime;
-            if (!(((float)timer) >= 0))
+            if (timer < 0)
             {
                 // Restores normal speed before the pickup goes, so slow motion never outlives it.
-                Time.timeScale = ((float)1);
-                UnityEngine.Object.Destroy(((Component)this).gameObject);
+                Time.timeScale = 1;
+                UnityEngine.Object.Destroy(gameObject);
             }
         }
     }
@@ -60,9 +60,9 @@ public class slowMotionPickup : MonoBehaviour
             if (Time.timeScale == 1)
             {
                 inSlowMotion = 1;
-                Time.timeScale = ((float)slowAmount);
-                timer = ((float)slowMoTime);
-                ((Component)this).particleEmitter.emit = false;
+                Time.timeScale = slowAmount;
+                timer = slowMoTime;
+                particleEmitter.emit = false;
             }
         }
     }

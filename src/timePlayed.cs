@@ -14,13 +14,13 @@ public class timePlayed : MonoBehaviour
     {
         timer += UnityEngine.Time.deltaTime;
         // Saved as whole seconds, truncated; it updates when the run passes the stored best.
-        if (!(PlayerPrefs.GetInt("statBestTimeAlive") >= ((float)timer)))
-            PlayerPrefs.SetInt("statBestTimeAlive", checked((int)((float)timer)));
+        if (PlayerPrefs.GetInt("statBestTimeAlive") < timer)
+            PlayerPrefs.SetInt("statBestTimeAlive", checked((int)timer));
     }
 
     public virtual void OnPlayerDie()
     {
         // Adds this run's seconds to the running total once, when the ship dies.
-        PlayerPrefs.SetInt("statTotalSecondsPlaying", checked((int)(PlayerPrefs.GetInt("statTotalSecondsPlaying") + ((float)timer))));
+        PlayerPrefs.SetInt("statTotalSecondsPlaying", checked((int)(PlayerPrefs.GetInt("statTotalSecondsPlaying") + timer)));
     }
 }

@@ -13,14 +13,14 @@ public class totalTimePlayed : MonoBehaviour
     public virtual void Start()
     {
         // Survives scene loads so the count covers the whole session.
-        UnityEngine.Object.DontDestroyOnLoad(((Component)((Component)this).transform).gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(transform.gameObject);
     }
 
     public virtual void Update()
     {
         timer += UnityEngine.Time.deltaTime;
         // Overwritten each frame with session seconds, not added to earlier sessions.
-        PlayerPrefs.SetInt("statNumberOfSecondsPlaying", checked((int)((float)timer)));
+        PlayerPrefs.SetInt("statNumberOfSecondsPlaying", checked((int)timer));
     }
 
 }

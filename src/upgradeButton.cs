@@ -2,7 +2,6 @@ using System;
 
 using Boo.Lang;
 using Boo.Lang.Runtime;
-using Base = System.Object;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = System.Array;
