@@ -2,7 +2,6 @@ using System;
 
 using Boo.Lang;
 using Boo.Lang.Runtime;
-using Base = System.Object;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = System.Array;
@@ -26,8 +25,8 @@ public class shipGeneralControl : MonoBehaviour
     private object healthCurrent;
     public virtual void Awake()
     {
-        ((Component)this).particleEmitter.enabled = false;
-        ((Component)this).particleEmitter.ClearParticles();
+        particleEmitter.enabled = false;
+        particleEmitter.ClearParticles();
     }
 
     /// <summary>
@@ -37,39 +36,39 @@ public class shipGeneralControl : MonoBehaviour
     public virtual void Start()
     {
         scoreVariable = UnityEngine.Object.FindObjectOfType(typeof(scoreHandler));
-        moveSpeed = ((Base)UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxSpeed"));
-        rotateSpeed = ((Base)UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxTurning"));
-        healthMax = ((Base)UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxHealth"));
+        moveSpeed = UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxSpeed");
+        rotateSpeed = UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxTurning");
+        healthMax = UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxHealth");
         // Starts every life at full health taken from the same stat.
-        healthCurrent = ((Base)UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxHealth"));
-        ((Component)this).particleEmitter.ClearParticles();
-        currentSmokeResetTimer = ((float)smokeResetTimer);
+        healthCurrent = UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxHealth");
+        particleEmitter.ClearParticles();
+        currentSmokeResetTimer = smokeResetTimer;
         // Each upgrade piece is removed unless its level has been reached; level 2 keeps pieces 1
         // and 2 and removes 3. The child must exist or Find returns null.
-        if (((int)PlayerPrefs.GetInt("playerSpeedLevel")) < 1)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("speed1")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerSpeedLevel")) < 2)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("speed2")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerSpeedLevel")) < 3)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("speed3")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerTurningLevel")) < 1)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("turning1")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerTurningLevel")) < 2)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("turning2")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerTurningLevel")) < 3)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("turning3")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerWeaponTypeLevel")) < 1)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("weptype1")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerWeaponTypeLevel")) < 2)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("weptype2")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerWeaponTypeLevel")) < 3)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("weptype3")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerHealthLevel")) < 1)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("defense1")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerHealthLevel")) < 2)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("defense2")).gameObject);
-        if (((int)PlayerPrefs.GetInt("playerHealthLevel")) < 3)
-            UnityEngine.Object.Destroy(((Component)((Component)this).transform.Find("defense3")).gameObject);
+        if (PlayerPrefs.GetInt("playerSpeedLevel") < 1)
+            UnityEngine.Object.Destroy(transform.Find("speed1").gameObject);
+        if (PlayerPrefs.GetInt("playerSpeedLevel") < 2)
+            UnityEngine.Object.Destroy(transform.Find("speed2").gameObject);
+        if (PlayerPrefs.GetInt("playerSpeedLevel") < 3)
+            UnityEngine.Object.Destroy(transform.Find("speed3").gameObject);
+        if (PlayerPrefs.GetInt("playerTurningLevel") < 1)
+            UnityEngine.Object.Destroy(transform.Find("turning1").gameObject);
+        if (PlayerPrefs.GetInt("playerTurningLevel") < 2)
+            UnityEngine.Object.Destroy(transform.Find("turning2").gameObject);
+        if (PlayerPrefs.GetInt("playerTurningLevel") < 3)
+            UnityEngine.Object.Destroy(transform.Find("turning3").gameObject);
+        if (PlayerPrefs.GetInt("playerWeaponTypeLevel") < 1)
+            UnityEngine.Object.Destroy(transform.Find("weptype1").gameObject);
+        if (PlayerPrefs.GetInt("playerWeaponTypeLevel") < 2)
+            UnityEngine.Object.Destroy(transform.Find("weptype2").gameObject);
+        if (PlayerPrefs.GetInt("playerWeaponTypeLevel") < 3)
+            UnityEngine.Object.Destroy(transform.Find("weptype3").gameObject);
+        if (PlayerPrefs.GetInt("playerHealthLevel") < 1)
+            UnityEngine.Object.Destroy(transform.Find("defense1").gameObject);
+        if (PlayerPrefs.GetInt("playerHealthLevel") < 2)
+            UnityEngine.Object.Destroy(transform.Find("defense2").gameObject);
+        if (PlayerPrefs.GetInt("playerHealthLevel") < 3)
+            UnityEngine.Object.Destroy(transform.Find("defense3").gameObject);
     }
 
     public virtual void Update()
@@ -78,28 +77,27 @@ public class shipGeneralControl : MonoBehaviour
         // stat reads as zero and the ship cannot move.
         currentMoveSpeed = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Multiply", Input.GetAxis("Vertical"), moveSpeed), UnityEngine.Time.deltaTime));
         currentRotateSpeed = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Multiply", Input.GetAxis("Horizontal"), rotateSpeed), UnityEngine.Time.deltaTime));
-        ((Component)this).rigidbody.AddRelativeForce(Vector3.forward * currentMoveSpeed);
-        ((Component)this).transform.Rotate(((Component)this).transform.up * currentRotateSpeed);
+        rigidbody.AddRelativeForce(Vector3.forward * currentMoveSpeed);
+        transform.Rotate(transform.up * currentRotateSpeed);
         // Pins the ship to height zero every frame so physics cannot lift or sink it off the play
         // plane.
-        int a = 0;
-        Vector3 position = ((Component)this).transform.position;
-        position.y = a;
-        ((Component)this).transform.position = position;
+        Vector3 position = transform.position;
+        position.y = 0;
+        transform.position = position;
         // Death needs health strictly below zero; exactly zero still lives.
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", healthCurrent, 0)))
         {
-            UnityEngine.Object.Instantiate(deathObject, ((Component)this).transform.position, ((Component)this).transform.rotation);
-            ((Component)UnityEngine.Camera.main).SendMessage("fadeOut");
-            ((Component)gameTimerObject).gameObject.SendMessage("OnPlayerDie");
+            UnityEngine.Object.Instantiate(deathObject, transform.position, transform.rotation);
+            UnityEngine.Camera.main.SendMessage("fadeOut");
+            gameTimerObject.gameObject.SendMessage("OnPlayerDie");
             // Destroy is deferred to end of frame, so the smoke check below still runs this frame.
-            UnityEngine.Object.Destroy(((Component)this).gameObject, ((float)0));
+            UnityEngine.Object.Destroy(gameObject, 0);
         }
         // Smoke starts below 40 percent of max health and is never switched off again; with max 10
         // that is below 4.
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", healthCurrent, RuntimeServices.InvokeBinaryOperator("op_Multiply", 0.4f, healthMax))))
         {
-            ((Component)this).particleEmitter.enabled = true;
+            particleEmitter.enabled = true;
         }
     }
 
@@ -108,10 +106,10 @@ public class shipGeneralControl : MonoBehaviour
         if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(other.gameObject, "tag"), "damagesPlayer"))
         {
             // Hits at relative speed 2 or less cost nothing, so slow scrapes are free.
-            if (!(((float)other.relativeVelocity.magnitude) <= 2))
+            if (other.relativeVelocity.magnitude > 2)
             {
                 // Damage is a quarter of impact speed; a hit at 10 removes 2.5 health.
-                healthCurrent = RuntimeServices.InvokeBinaryOperator("op_Subtraction", healthCurrent, ((float)other.relativeVelocity.magnitude) / 4);
+                healthCurrent = RuntimeServices.InvokeBinaryOperator("op_Subtraction", healthCurrent, other.relativeVelocity.magnitude / 4);
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 
 using Boo.Lang;
 using Boo.Lang.Runtime;
-using Base = System.Object;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = System.Array;
@@ -36,9 +35,9 @@ public class shoot : MonoBehaviour
     public virtual void Start()
     {
         scoreVariable = UnityEngine.Object.FindObjectOfType(typeof(scoreHandler));
-        initialSpeed = RuntimeServices.UnboxSingle(((Base)UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxMissileSpeed")));
-        loadSpeed = RuntimeServices.UnboxSingle(((Base)UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxLoading")));
-        weaponType = RuntimeServices.UnboxInt32(((Base)UnityRuntimeServices.GetProperty(scoreVariable, "playerWeaponType")));
+        initialSpeed = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxMissileSpeed"));
+        loadSpeed = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(scoreVariable, "playerMaxLoading"));
+        weaponType = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(scoreVariable, "playerWeaponType"));
     }
 
     /// <summary>
@@ -46,49 +45,49 @@ public class shoot : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (((float)Input.GetAxis("Fire1")) != 0)
-            if (((int)loaded) == 1)
+        if (Input.GetAxis("Fire1") != 0)
+            if (loaded == 1)
             {
                 // Sound plays on every shot attempt even if no branch below matches the weapon
                 // type.
-                if (((int)this.playSound) == 1) ((Component)this).audio.PlayOneShot(shootNoise);
+                if (this.playSound == 1) audio.PlayOneShot(shootNoise);
                 // Each instance fires only for the weapon types whose flag is 1, so several
                 // shooters on the ship can form spread patterns per type.
-                if (((int)weaponType) == 0 && ((int)shootOnZero) == 1)
+                if (weaponType == 0 && shootOnZero == 1)
                 {
-                    object temp = UnityEngine.Object.Instantiate(projectile, ((Component)this).transform.position, ((Component)this).transform.rotation);
-                    UnityRuntimeServices.Invoke(((Base)UnityRuntimeServices.GetProperty(temp, "rigidbody")), "AddRelativeForce", new object[]{Vector3.forward * ((float)initialSpeed)}, typeof(MonoBehaviour));
+                    object spawn = UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
+                    UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(spawn, "rigidbody"), "AddRelativeForce", new object[]{Vector3.forward * initialSpeed}, typeof(MonoBehaviour));
                     // Counted in preferences per projectile spawned.
-                    PlayerPrefs.SetInt("statBulletsFired", checked(((int)PlayerPrefs.GetInt("statBulletsFired")) + 1));
+                    PlayerPrefs.SetInt("statBulletsFired", checked(PlayerPrefs.GetInt("statBulletsFired") + 1));
                 }
-                if (((int)weaponType) == 1 && ((int)shootOnOne) == 1)
+                if (weaponType == 1 && shootOnOne == 1)
                 {
-                    object temp = UnityEngine.Object.Instantiate(projectile, ((Component)this).transform.position, ((Component)this).transform.rotation);
-                    UnityRuntimeServices.Invoke(((Base)UnityRuntimeServices.GetProperty(temp, "rigidbody")), "AddRelativeForce", new object[]{Vector3.forward * ((float)initialSpeed)}, typeof(MonoBehaviour));
-                    PlayerPrefs.SetInt("statBulletsFired", checked(((int)PlayerPrefs.GetInt("statBulletsFired")) + 1));
+                    object spawn = UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
+                    UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(spawn, "rigidbody"), "AddRelativeForce", new object[]{Vector3.forward * initialSpeed}, typeof(MonoBehaviour));
+                    PlayerPrefs.SetInt("statBulletsFired", checked(PlayerPrefs.GetInt("statBulletsFired") + 1));
                 }
-                if (((int)weaponType) == 2 && ((int)shootOnTwo) == 1)
+                if (weaponType == 2 && shootOnTwo == 1)
                 {
-                    object temp = UnityEngine.Object.Instantiate(projectile, ((Component)this).transform.position, ((Component)this).transform.rotation);
-                    UnityRuntimeServices.Invoke(((Base)UnityRuntimeServices.GetProperty(temp, "rigidbody")), "AddRelativeForce", new object[]{Vector3.forward * ((float)initialSpeed)}, typeof(MonoBehaviour));
-                    PlayerPrefs.SetInt("statBulletsFired", checked(((int)PlayerPrefs.GetInt("statBulletsFired")) + 1));
+                    object spawn = UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
+                    UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(spawn, "rigidbody"), "AddRelativeForce", new object[]{Vector3.forward * initialSpeed}, typeof(MonoBehaviour));
+                    PlayerPrefs.SetInt("statBulletsFired", checked(PlayerPrefs.GetInt("statBulletsFired") + 1));
                 }
-                if (((int)weaponType) == 3 && ((int)shootOnThree) == 1)
+                if (weaponType == 3 && shootOnThree == 1)
                 {
-                    object temp = UnityEngine.Object.Instantiate(projectile, ((Component)this).transform.position, ((Component)this).transform.rotation);
-                    UnityRuntimeServices.Invoke(((Base)UnityRuntimeServices.GetProperty(temp, "rigidbody")), "AddRelativeForce", new object[]{Vector3.forward * ((float)initialSpeed)}, typeof(MonoBehaviour));
-                    PlayerPrefs.SetInt("statBulletsFired", checked(((int)PlayerPrefs.GetInt("statBulletsFired")) + 1));
+                    object spawn = UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
+                    UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(spawn, "rigidbody"), "AddRelativeForce", new object[]{Vector3.forward * initialSpeed}, typeof(MonoBehaviour));
+                    PlayerPrefs.SetInt("statBulletsFired", checked(PlayerPrefs.GetInt("statBulletsFired") + 1));
                 }
                 // Unloads even when nothing fired, so a mismatched type still pays the reload
                 // delay.
                 loaded = 0;
-                loadTimeLeft = ((float)loadSpeed);
+                loadTimeLeft = loadSpeed;
             }
         // Not an else: the reload countdown starts in the same frame as the shot.
-        if (((int)loaded) == 0)
+        if (loaded == 0)
         {
             loadTimeLeft -= UnityEngine.Time.deltaTime;
-            if (!(((float)loadTimeLeft) >= 0))
+            if (loadTimeLeft < 0)
                 loaded = 1;
         }
     }

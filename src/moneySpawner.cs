@@ -37,31 +37,31 @@ public class moneySpawner : MonoBehaviour
     {
         // Fires only once the timer has gone below zero, so a timer of exactly zero waits one more
         // frame.
-        if (!(((float)currentTimer) >= 0))
+        if (currentTimer < 0)
         {
             goldRandom = UnityEngine.Random.value;
             slowMoRandom = UnityEngine.Random.value;
             // A slow-motion pickup comes beside the credit when its own roll exceeds slowMoThreshold.
-            if (!(((float)slowMoRandom) <= slowMoThreshold))
+            if (slowMoRandom > slowMoThreshold)
             {
                 Vector2 position = UnityEngine.Random.insideUnitCircle * placementRadius;
-                object slowMo = UnityEngine.Object.Instantiate(slowMoObject, new Vector3(((float)((Component)this).transform.position.x) + position.x, ((float)((Component)this).transform.position.y), ((float)((Component)this).transform.position.z) + position.y), ((Component)this).transform.rotation);
+                UnityEngine.Object.Instantiate(slowMoObject, new Vector3(transform.position.x + position.x, transform.position.y, transform.position.z + position.y), transform.rotation);
             }
             // Gold is chosen only when the roll exceeds goldThreshold; at 0.9 that is about one
             // spawn in ten.
-            if (!(((float)goldRandom) <= goldThreshold))
+            if (goldRandom > goldThreshold)
             {
                 Vector2 position = UnityEngine.Random.insideUnitCircle * placementRadius;
-                object gold = UnityEngine.Object.Instantiate(goldMoneyObject, new Vector3(((float)((Component)this).transform.position.x) + position.x, ((float)((Component)this).transform.position.y), ((float)((Component)this).transform.position.z) + position.y), ((Component)this).transform.rotation);
+                UnityEngine.Object.Instantiate(goldMoneyObject, new Vector3(transform.position.x + position.x, transform.position.y, transform.position.z + position.y), transform.rotation);
                 // Next delay lies between timer and timer + timerAdded; with the defaults, 2.5 to
                 // 3.0 seconds.
-                currentTimer = ((float)timer) + (((float)timerAdded) * UnityEngine.Random.value);
+                currentTimer = timer + (timerAdded * UnityEngine.Random.value);
             }
             else
             {
                 Vector2 position = UnityEngine.Random.insideUnitCircle * placementRadius;
-                object money = UnityEngine.Object.Instantiate(moneyObject, new Vector3(((float)((Component)this).transform.position.x) + position.x, ((float)((Component)this).transform.position.y), ((float)((Component)this).transform.position.z) + position.y), ((Component)this).transform.rotation);
-                currentTimer = ((float)timer) + (((float)timerAdded) * UnityEngine.Random.value);
+                UnityEngine.Object.Instantiate(moneyObject, new Vector3(transform.position.x + position.x, transform.position.y, transform.position.z + position.y), transform.rotation);
+                currentTimer = timer + (timerAdded * UnityEngine.Random.value);
             }
         }
         // Runs every frame, including the frame that reset the timer.
