@@ -28,19 +28,19 @@ public class AsteroidTrailScript : UnityEngine.MonoBehaviour {
 
 	public virtual void Update() {
 		timer -= UnityEngine.Time.deltaTime;
-		if (timer < (0)) {
+		if (timer < 0) {
 			UnityEngine.Object.Instantiate(dropItem, transform.position, transform.rotation);
 			UnityEngine.Object.Destroy(gameObject);
 		}
-		if (healthAmount < (0)) {
+		if (healthAmount < 0) {
 			UnityEngine.Object.Instantiate(dropItem, transform.position, transform.rotation);
 			int i = 0;
 			// Each money copy is offset within a unit circle on the X-Z plane and keeps the
 			// asteroid's height.
 			while (i < 10) {
-				UnityEngine.Vector2 spot = ((UnityEngine.Random.insideUnitCircle) * (1));
-				object spot2 = UnityEngine.Object.Instantiate(moneyDrop, new UnityEngine.Vector3(transform.position.x + spot.x, transform.position.y, transform.position.z + spot.y), transform.rotation);
-				i = ((i) + 1);
+				UnityEngine.Vector2 spot = UnityEngine.Random.insideUnitCircle * 1;
+				UnityEngine.Object.Instantiate(moneyDrop, new UnityEngine.Vector3(transform.position.x + spot.x, transform.position.y, transform.position.z + spot.y), transform.rotation);
+				i = i + 1;
 			}
 			UnityEngine.Object.Destroy(gameObject);
 		}

@@ -24,7 +24,7 @@ public class asteroidScript : UnityEngine.MonoBehaviour {
 
 	public virtual void Update() {
 		timer -= UnityEngine.Time.deltaTime;
-		if (timer < (0)) {
+		if (timer < 0) {
 			UnityEngine.Object.Instantiate(dropItem, transform.position, transform.rotation);
 			UnityEngine.Object.Destroy(gameObject);
 		}

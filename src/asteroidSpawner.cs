@@ -34,15 +34,15 @@ public class asteroidSpawner : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 		if (timerDone == 0) {
 			currentTimer -= UnityEngine.Time.deltaTime;
-			if (currentTimer < (0)) {
+			if (currentTimer < 0) {
 				timerDone = 1;
 			}
 		}
 		if (timerDone == 1) {
-			asteroidSizeRandom = ((asteroidSize) + (UnityEngine.Random.value * asteroidSizeAdded));
+			asteroidSizeRandom = asteroidSize + UnityEngine.Random.value * asteroidSizeAdded;
 			// The force ranges from asteroidForce to asteroidForce plus asteroidForceAdded and is
 			// drawn fresh for each copy.
-			asteroidForceRandom = ((asteroidForce) + (UnityEngine.Random.value * asteroidForceAdded));
+			asteroidForceRandom = asteroidForce + UnityEngine.Random.value * asteroidForceAdded;
 			object spawn = UnityEngine.Object.Instantiate(asteroid, transform.position, transform.rotation);
 			UnityScript.Lang.UnityRuntimeServices.Invoke(UnityScript.Lang.UnityRuntimeServices.GetProperty(spawn, "rigidbody"), "AddRelativeForce", new object[] {
 						UnityEngine.Vector3.forward * asteroidForceRandom
@@ -50,10 +50,10 @@ public class asteroidSpawner : UnityEngine.MonoBehaviour {
 			// The scale is uniform on all three axes and ranges from asteroidSize to asteroidSize
 			// plus asteroidSizeAdded.
 			UnityEngine.Vector3 scaleAmount = new UnityEngine.Vector3(asteroidSizeRandom, asteroidSizeRandom, asteroidSizeRandom);
-			object spawnSize_local = UnityScript.Lang.UnityRuntimeServices.GetProperty(spawn, "transform");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(spawnSize_local, "localScale", scaleAmount);
+			object spawnTransform = UnityScript.Lang.UnityRuntimeServices.GetProperty(spawn, "transform");
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(spawnTransform, "localScale", scaleAmount);
 			UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] {
-						new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(spawn, "transform", spawnSize_local)
+						new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(spawn, "transform", spawnTransform)
 					});
 			timerDone = 0;
 			currentTimer = timer;

@@ -34,7 +34,7 @@ public class fireAsteroid : UnityEngine.MonoBehaviour {
 		if (fired == 1) {
 			// The check runs before the decrement, so the shot comes one frame after the countdown
 			// goes negative.
-			if (currentTimer < (0)) {
+			if (currentTimer < 0) {
 				fired = 0;
 			}
 			currentTimer -= UnityEngine.Time.deltaTime;

@@ -24,17 +24,17 @@ public class gameWin : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 		// The flag created limits this to one portal; money must exceed 100000, so exactly 100000
 		// is not enough.
-		if ((UnityEngine.PlayerPrefs.GetInt("completedUpgradeNumber") == 6) && ((UnityEngine.PlayerPrefs.GetInt("playerMoney") > 100000) && (created == 0))) {
+		if (UnityEngine.PlayerPrefs.GetInt("completedUpgradeNumber") == 6 && UnityEngine.PlayerPrefs.GetInt("playerMoney") > 100000 && created == 0) {
 			// This object moves over the portal, which stands at the random pair as X and Z at
 			// height 0.
-			UnityEngine.Vector2 winLocation = ((UnityEngine.Random.insideUnitCircle) * (10));
+			UnityEngine.Vector2 winLocation = UnityEngine.Random.insideUnitCircle * 10;
 			UnityEngine.Vector3 positionX = transform.position;
 			positionX.x = winLocation.x;
 			transform.position = positionX;
-			UnityEngine.Vector3 positionY = transform.position;
-			positionY.z = winLocation.y;
-			transform.position = positionY;
-			UnityEngine.Object.Instantiate(endingPortal, new UnityEngine.Vector3(winLocation.x, (0), winLocation.y), transform.rotation);
+			UnityEngine.Vector3 positionZ = transform.position;
+			positionZ.z = winLocation.y;
+			transform.position = positionZ;
+			UnityEngine.Object.Instantiate(endingPortal, new UnityEngine.Vector3(winLocation.x, 0, winLocation.y), transform.rotation);
 			created = 1;
 		}
 	}

@@ -16,17 +16,17 @@ public class gameWinPortal : UnityEngine.MonoBehaviour {
 	public virtual void OnCollisionEnter(UnityEngine.Collision other) {
 		// startTimer keeps a second hit from restarting the sequence; destroying the collider also
 		// stops further contacts.
-		if ((((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(other.transform.name, "Player")) && ((startTimer == 0))))) {
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(other.transform.name, "Player") && startTimer == 0) {
 			UnityEngine.Camera.main.SendMessage("fadeOut");
 			startTimer = 1;
-			UnityEngine.Object.Destroy(((UnityEngine.Object)(Boo.Lang.Runtime.RuntimeServices.Coerce(collider, typeof(UnityEngine.Object)))));
+			UnityEngine.Object.Destroy(collider);
 		}
 	}
 
 	public virtual void Update() {
 		if (startTimer == 1) {
 			timer -= UnityEngine.Time.deltaTime;
-			if (timer < (0)) {
+			if (timer < 0) {
 				UnityEngine.Application.LoadLevel("winScreen");
 			}
 		}

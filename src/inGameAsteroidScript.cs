@@ -23,7 +23,7 @@ public class inGameAsteroidScript : UnityEngine.MonoBehaviour {
 
 	public virtual void Update() {
 		timer -= UnityEngine.Time.deltaTime;
-		if (timer < (0)) {
+		if (timer < 0) {
 			UnityEngine.Object.Instantiate(dropItem, transform.position, transform.rotation);
 			// The counter is read, incremented and written back in one step; checked arithmetic
 			// throws instead of wrapping at int.MaxValue.

@@ -20,7 +20,7 @@ public class mainMenuButton : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 		if (startTimer == 1) {
 			timer -= UnityEngine.Time.deltaTime;
-			if (timer < (0)) {
+			if (timer < 0) {
 				UnityEngine.Application.LoadLevel("Menu");
 			}
 		}

@@ -22,7 +22,7 @@ public class mainMenuLoadGame : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 		if (startTimer == 1) {
 			timer -= UnityEngine.Time.deltaTime;
-			if (timer < (0)) {
+			if (timer < 0) {
 				UnityEngine.Application.LoadLevel("upgrades");
 			}
 		}

@@ -21,18 +21,18 @@ public class mainMenuNewGame : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 		if (startTimer == 1) {
 			timer -= UnityEngine.Time.deltaTime;
-			if (timer < (0)) {
+			if (timer < 0) {
 				// Deleting first drops every old key, so any key not set below reads back as its
 				// default.
 				UnityEngine.PlayerPrefs.DeleteAll();
 				// Starting ship values are stored as floats, and levels and statistics as ints;
 				// readers must use the matching getter for each key.
-				UnityEngine.PlayerPrefs.SetFloat("playerMaxSpeed", (375));
-				UnityEngine.PlayerPrefs.SetFloat("playerMaxLoading", (1));
-				UnityEngine.PlayerPrefs.SetFloat("playerMaxTurning", (75));
-				UnityEngine.PlayerPrefs.SetFloat("playerMaxHealth", (3));
-				UnityEngine.PlayerPrefs.SetFloat("playerMaxMissileSpeed", (500));
-				UnityEngine.PlayerPrefs.SetFloat("playerWeaponType", (0));
+				UnityEngine.PlayerPrefs.SetFloat("playerMaxSpeed", 375);
+				UnityEngine.PlayerPrefs.SetFloat("playerMaxLoading", 1);
+				UnityEngine.PlayerPrefs.SetFloat("playerMaxTurning", 75);
+				UnityEngine.PlayerPrefs.SetFloat("playerMaxHealth", 3);
+				UnityEngine.PlayerPrefs.SetFloat("playerMaxMissileSpeed", 500);
+				UnityEngine.PlayerPrefs.SetFloat("playerWeaponType", 0);
 				UnityEngine.PlayerPrefs.SetInt("playerMoney", 1000);
 				UnityEngine.PlayerPrefs.SetInt("playerAttemptsTaken", 0);
 				// saveExists is the key that the load option checks before continuing a game.

@@ -21,7 +21,7 @@ public class menuSelection : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 		// A shot needs the timer below 1, not 0; with both defaults at 2, the first shot waits
 		// about one second and later shots come about one second apart.
-		if (((UnityEngine.Input.GetAxis("Fire1") != 0) && ((timer < 1)))) {
+		if (UnityEngine.Input.GetAxis("Fire1") != 0 && timer < 1) {
 			object spawn = UnityEngine.Object.Instantiate(missile, transform.position, transform.rotation);
 			// The push is relative, so missileSpeed acts along the missile's own forward axis.
 			UnityScript.Lang.UnityRuntimeServices.Invoke(UnityScript.Lang.UnityRuntimeServices.GetProperty(spawn, "rigidbody"), "AddRelativeForce", new object[] {
